@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SceneControl;
+using static SceneControl;
 using System.Collections;
 
 public class LaunchCamera : MonoBehaviour {

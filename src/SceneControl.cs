@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using GameDefine;
 using UMGameAnalyticsLibForAndroid;
 using DataTable;
+using Debugger = Engine.Utility.Log.Debugger;
 
 public class SceneControl : MonoBehaviour {
     static SceneControl s_instance;

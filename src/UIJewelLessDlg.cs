@@ -1,4 +1,5 @@
 using UnityEngine;
+using Debugger = Engine.Utility.Log.Debugger;
 
 /// <summary>
 /// 钻石不足弹板

@@ -154,7 +154,7 @@ public class UIStoreItem : UIDisplayBase, UIStoreItemHeigh
             UIDisplayProp_Num prop = CommonFunctions.CreateGO(prefab);
             CommonFunctions.ResetTransform(prop.transform, prefab.transform.parent);
             // Each copy is placed at the template's position plus the running offset, so with
-            // widgetWidth 60 the item, split and second item sit at +0, +60 and +120.
+            // widgetWidth 60 and splitWidth 20 the item, split and second item sit at +0, +60 and +80.
             prop.transform.localPosition += prefab.transform.localPosition + Vector3.right * offset;
             offset += widgetWidth;
             prop.SetParam(item.id, item.num);
@@ -166,8 +166,8 @@ public class UIStoreItem : UIDisplayBase, UIStoreItemHeigh
             CommonFunctions.ResetTransform(widget.transform, split.transform.parent);
             widget.transform.localPosition += prefab.transform.localPosition + Vector3.right * offset;
             widget.gameObject.SetActive(true);
-            // The split advances by widgetWidth; splitWidth is not read here.
-            offset += widgetWidth;
+            // The split advances by splitWidth.
+            offset += splitWidth;
         }
         
     }
@@ -290,9 +290,8 @@ public class UIStoreItem : UIDisplayBase, UIStoreItemHeigh
         else
         {
             System.TimeSpan ts = System.TimeSpan.FromSeconds(showTime);
-             // Hours come from TimeSpan.Hours, so a sale of 1 day 2 hours shows as "2:00:00";
-             // whole days are dropped.
-             leftTime.text = string.Format("{0}:{1:D2}:{2:D2}", ts.Hours, ts.Minutes, ts.Seconds);        
+             // Hours are the total hours, so a sale of 1 day 2 hours shows as "26:00:00".
+             leftTime.text = string.Format("{0}:{1:D2}:{2:D2}", (int)ts.TotalHours, ts.Minutes, ts.Seconds);        
         }
     }
     void Refresh()

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace DataTable
+{
+	public class VersionFile : ScriptableObject
+	{
+		public string BundleVersion;
+	}
+}

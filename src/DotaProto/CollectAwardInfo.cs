@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace DotaProto
+{
+    [ProtoContract]
+    public class CollectAwardInfo
+    {
+        [ProtoMember(1)] public bool Awarded;
+    }
+}

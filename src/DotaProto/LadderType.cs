@@ -1,0 +1,4 @@
+namespace DotaProto
+{
+    public enum LadderType { Global, Arena }
+}

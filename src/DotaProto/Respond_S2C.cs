@@ -1,0 +1,4 @@
+namespace DotaProto
+{
+    public enum Respond_S2C { Failed, Succeeded }
+}

@@ -1,0 +1,5 @@
+public enum EventKeys
+{
+	EventKey_Notify,
+	EventKey_KickBallTip,
+}

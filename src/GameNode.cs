@@ -1,0 +1,6 @@
+public enum GameNode
+{
+	NewUser,
+	EnterGame,
+	EnterShop,
+}

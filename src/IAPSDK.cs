@@ -1,0 +1,6 @@
+public enum IAPSDK
+{
+    Blend,
+    YDJD,
+    Telcom_Blend,
+}

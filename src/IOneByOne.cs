@@ -1,0 +1,5 @@
+public interface IOneByOne
+{
+	int priority { get; }
+	void Execute(IteratorOneByOne it);
+}

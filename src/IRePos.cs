@@ -1,0 +1,4 @@
+public interface IRePos
+{
+    void RePos(UIStoreItemHeigh item);
+}

@@ -1,0 +1,6 @@
+[System.Serializable]
+public class ItemArray
+{
+    public int index;
+    public BaseItem[] itemArr;
+}

@@ -1,0 +1,9 @@
+public class PersisitentAttribute
+{
+	public static readonly PersisitentAttribute Instance = new PersisitentAttribute();
+
+	public bool HasPersistentAttr(PersistentFlags flag)
+	{
+		return PlayerData.GetBool(flag.ToString(), false);
+	}
+}

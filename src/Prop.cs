@@ -1,0 +1,10 @@
+public class Prop
+{
+    public enum Type
+    {
+        Normal,
+        Jewel,
+        Coin,
+        DoubleGold_Forever,
+    }
+}

@@ -1,0 +1,7 @@
+public enum PurchaseShowType
+{
+    Normal,
+    Prop,
+    Gift,
+    Box,
+}

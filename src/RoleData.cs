@@ -1,0 +1,5 @@
+[System.Serializable]
+public class RoleData
+{
+	public int HP = 1;
+}

@@ -1,0 +1,6 @@
+[System.Serializable]
+public class RoleInfo
+{
+	public int RoleIndex;
+	public string PicName;
+}

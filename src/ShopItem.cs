@@ -1,0 +1,8 @@
+public class ShopItem
+{
+    public enum SubType
+    {
+        All,
+        Wechat,
+    }
+}

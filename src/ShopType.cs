@@ -1,0 +1,6 @@
+public enum ShopType
+{
+    Shop_Before,
+    Shop_Store,
+    Shop_Wechat,
+}

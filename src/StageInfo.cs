@@ -1,0 +1,5 @@
+[System.Serializable]
+public class StageInfo
+{
+	public int ID;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TrainPart
+{
+	public int Odd;
+	public GameObject prefab;
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class UIDisplayProp_Num : MonoBehaviour
+{
+    [SerializeField] private UISprite icon;
+    [SerializeField] private UILabel num;
+
+    public void SetParam(int id, int num)
+    {
+        icon.spriteName = PropManager.Instance.getPoppInfo(id).PropIconName;
+        this.num.text = "x" + num;
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class VersionCollect : ScriptableObject
+{
+	public Mesh PropMesh;
+	public Texture PropTexture;
+}

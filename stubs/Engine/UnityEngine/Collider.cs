@@ -1,0 +1,4 @@
+// Stand-in for the Unity engine: a physics collider (no physics here).
+namespace UnityEngine;
+
+public class Collider : Component { }

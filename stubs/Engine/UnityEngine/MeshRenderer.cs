@@ -1,0 +1,4 @@
+// Stand-in for the Unity engine: a mesh renderer (nothing is drawn).
+namespace UnityEngine;
+
+public class MeshRenderer : Renderer { }

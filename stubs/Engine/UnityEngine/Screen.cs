@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine: the screen size, set by the host.
+namespace UnityEngine;
+
+public static class Screen
+{
+	public static int width = 1080;
+	public static int height = 1920;
+}
