@@ -2,17 +2,7 @@ using UnityEngine;
 
 public class CompileConfig : ScriptableObject
 {
-	static CompileConfig instance;
-
-	public static CompileConfig Instance
-	{
-		get
-		{
-			if (instance == null)
-				instance = Resources.Load<CompileConfig>("CompileConfig");
-			return instance;
-		}
-	}
+	public static CompileConfig Instance { get { return Resources.Load<CompileConfig>("CompileConfig"); } }
 
 	public Texture logo;
 	public IAPSDK iapSDK;

@@ -25,6 +25,7 @@ public static class PlayerData
 	{
 		if (changed && path != null)
 		{
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
 			File.WriteAllText(path, JsonSerializer.Serialize(values));
 			changed = false;
 		}

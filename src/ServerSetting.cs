@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class ServerSetting : ScriptableObject
 {
-    public string ip;
-    public int port;
+	public string ip;
+	public int port;
 
-    static ServerSetting instance;
-    public static ServerSetting Instance
-    {
-        get { return instance ?? (instance = Resources.Load<ServerSetting>("ServerSetting")); }
-    }
+	static ServerSetting instance;
+	public static ServerSetting Instance
+	{
+		get { return instance ?? (instance = Resources.Load<ServerSetting>("ServerSetting")); }
+	}
 }

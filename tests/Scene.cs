@@ -15,6 +15,8 @@ static class Scene
 		EngineHost.Reset();
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 		Global.Instance.GameName = SceneControl.Game.Huluwa;
+		PlayerData.Load("Huluwa");
+		Get<IDictionary>(typeof(GlobalDispatcher), "handlers").Clear();
 	}
 
 	public static T Make<T>(string name = null, Transform parent = null) where T : Component

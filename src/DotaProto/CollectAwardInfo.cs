@@ -2,9 +2,9 @@ using ProtoBuf;
 
 namespace DotaProto
 {
-    [ProtoContract]
-    public class CollectAwardInfo
-    {
-        [ProtoMember(1)] public bool Awarded;
-    }
+	[ProtoContract]
+	public class CollectAwardInfo
+	{
+		[ProtoMember(1)] public bool Awarded;
+	}
 }

@@ -1,4 +1,4 @@
 namespace DotaProto
 {
-    public enum LadderType { Global, Arena }
+	public enum LadderType { Global, Arena }
 }

@@ -1,4 +1,4 @@
 namespace DotaProto
 {
-    public enum Respond_S2C { Failed, Succeeded }
+	public enum Respond_S2C { Failed, Succeeded }
 }

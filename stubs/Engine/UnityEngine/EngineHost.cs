@@ -55,11 +55,7 @@ public static class EngineHost
 
 	public static void Reset()
 	{
-		foreach (GameObject go in objects)
-		{
-			go.destroyed = true;
-			go.components.ForEach(c => c.destroyed = true);
-		}
+		foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) KillTree(go);
 		objects.Clear();
 		coroutines.Clear();
 		doomed.Clear();

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.Object): the base of every engine object.
-using System;
+using System.Linq;
 
 namespace UnityEngine;
 
@@ -14,6 +14,11 @@ public class Object
 	public static T Instantiate<T>(T original) where T : Object { return (T)EngineHost.Clone(original); }
 
 	public static void Destroy(Object obj) { EngineHost.Destroy(obj); }
+
+	public static T FindObjectOfType<T>() where T : Object
+	{
+		return EngineHost.objects.Where(go => go.live && go.activeInHierarchy).SelectMany(go => go.components).OfType<T>().FirstOrDefault();
+	}
 
 	public static implicit operator bool(Object exists) { return !ReferenceEquals(exists, null) && !exists.destroyed; }
 

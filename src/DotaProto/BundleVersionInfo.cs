@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace DotaProto
+{
+	[ProtoContract]
+	public class BundleVersionInfo
+	{
+		[ProtoMember(1)] public string BundleVersion;
+	}
+}

@@ -1,0 +1,5 @@
+public interface ISubUIRegist
+{
+	void Regist();
+	void Remove();
+}

@@ -1,0 +1,6 @@
+public interface IUIControl
+{
+	void Init();
+	void RegistEvents();
+	void OnConfigLoadFinish();
+}

@@ -1,0 +1,17 @@
+public class Params
+{
+	object value;
+
+	public object Getobject()
+	{
+		return value;
+	}
+
+	public static class Factory
+	{
+		public static Params Create<T>(T value)
+		{
+			return new Params { value = value };
+		}
+	}
+}

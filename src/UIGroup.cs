@@ -1,0 +1,5 @@
+public enum UIGroup
+{
+	Home,
+	Running,
+}
