@@ -47,6 +47,9 @@ public class Program
 		camera.SetActive(false);
 		Set(camera.AddComponent<LaunchCamera>(), "game", SceneControl.Game.Huluwa);
 		camera.SetActive(true);
+		System.Action<UIWindowId> change = UIControl.onWindowChange;
+		UIControl.onWindowChange = id => { Console.WriteLine("Window " + id + " opens"); change(id); };
+		GlobalDispatcher.registEvent(SceneControl.Event_LoadFinish, e => Console.WriteLine("Config tables, avatars and scene data loaded"));
 
 		CopyrightWindow shown = null;
 		for (int frame = 0; frame < 200 && shown == null; frame++)

@@ -80,6 +80,26 @@ public class ScriptTests
 	}
 
 	[Fact]
+	public void CollectReplaceSwapsMeshAndTextureAndKeepsWhatIsMissing()
+	{
+		Scene.Reset();
+		var replace = Scene.Make<CollectReplace>();
+		var filter = replace.gameObject.AddComponent<MeshFilter>();
+		var renderer = replace.gameObject.AddComponent<MeshRenderer>();
+		renderer.sharedMaterial = new Material();
+		Mesh oldMesh = filter.mesh = new Mesh();
+		var arrived = ScriptableObject.CreateInstance<VersionCollect>();
+		arrived.PropTexture = new Texture();
+		replace.OnRefreshAsset(arrived);
+		Assert.Same(oldMesh, filter.mesh);
+		Assert.Same(arrived.PropTexture, renderer.sharedMaterial.mainTexture);
+		arrived.PropMesh = new Mesh();
+		replace.OnRefreshAsset(arrived);
+		Assert.Same(arrived.PropMesh, filter.mesh);
+		Scene.Make<CollectReplace>().OnRefreshAsset(arrived);
+	}
+
+	[Fact]
 	public void UIHoldButtonRunsItsEventsOnceWhenHeldAndNotWhenDragged()
 	{
 		Scene.Reset();

@@ -20,7 +20,6 @@ public static class EngineHost
 	{
 		Time.deltaTime = deltaTime;
 		Time.now += deltaTime;
-		Time.frameCount++;
 		foreach (Behaviour b in Running())
 			if (!b.started && b.onEnableSent)
 			{
@@ -60,7 +59,7 @@ public static class EngineHost
 		coroutines.Clear();
 		doomed.Clear();
 		Resources.assets.Clear();
-		Time.now = Time.deltaTime = Time.frameCount = 0;
+		Time.now = Time.deltaTime = 0;
 		Input.anyKeyDown = false;
 		Random.InitState(0);
 	}

@@ -20,8 +20,6 @@ public static class JsonUtility
 
 	public static object FromJson(string json, Type type) { return JsonSerializer.Deserialize(json, type, options); }
 
-	public static string ToJson(object obj) { return JsonSerializer.Serialize(obj, obj.GetType(), options); }
-
 	static void AddSerializedFields(JsonTypeInfo info)
 	{
 		if (info.Kind != JsonTypeInfoKind.Object) return;

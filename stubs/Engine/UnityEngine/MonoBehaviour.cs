@@ -12,10 +12,4 @@ public class MonoBehaviour : Behaviour
 		if (!coroutine.done) EngineHost.coroutines.Add(coroutine);
 		return coroutine;
 	}
-
-	public void StopAllCoroutines()
-	{
-		foreach (Coroutine coroutine in EngineHost.coroutines)
-			if (coroutine.owner == this) coroutine.done = true;
-	}
 }

@@ -8,5 +8,4 @@ public static class Time
 	public static float deltaTime { get; internal set; }
 	public static float time { get { return (float)now; } }
 	public static float realtimeSinceStartup { get { return (float)now; } }
-	public static int frameCount { get; internal set; }
 }
