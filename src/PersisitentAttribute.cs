@@ -6,4 +6,9 @@ public class PersisitentAttribute
 	{
 		return PlayerData.GetBool(flag.ToString(), false);
 	}
+
+	public void SetPersistentAttr(PersistentFlags flag)
+	{
+		PlayerData.SetBool(flag.ToString(), true);
+	}
 }

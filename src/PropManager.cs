@@ -33,7 +33,7 @@ public class PropManager : ScriptableObject
                 GoldMgr.Instance.AddCoins(num);
                 break;
             case Prop.Type.DoubleGold_Forever:
-                PlayerData.SetBool(PersistentFlags.PersistentDoubleGolds.ToString(), true);
+                PersisitentAttribute.Instance.SetPersistentAttr(PersistentFlags.PersistentDoubleGolds);
                 break;
             default:
                 PlayerData.SetInt("Prop" + id, getPropNum(id) + num);
