@@ -18,9 +18,9 @@ public class Program
 		var server = new GameServer(new ArenaInfo
 		{
 			Headline = "Spring Arena", RankDisplayCount = 20, RealAwardUpRank = 3,
-			StartTime = CollectRank.DateTimeToTimeConfig(now.AddDays(-1)),
-			RankEndTime = CollectRank.DateTimeToTimeConfig(now.AddDays(2)),
-			AwardEndTime = CollectRank.DateTimeToTimeConfig(now.AddDays(4)),
+			StartTime = GameServer.DateTimeToTimeConfig(now.AddDays(-1)),
+			RankEndTime = GameServer.DateTimeToTimeConfig(now.AddDays(2)),
+			AwardEndTime = GameServer.DateTimeToTimeConfig(now.AddDays(4)),
 			Award = { new RankAward { UpRank = 3 }, new RankAward { UpRank = 30, Jewel = 5, Coin = 100 } },
 		});
 		ServerSetting.Instance.port = server.Start(0);

@@ -25,7 +25,8 @@ public class BossBehaviour : MonoBehaviour
 		roleData.HP -= ball.Attack;
 		if (roleData.HP <= 0)
 		{
-			gameObject.SetActive(false);
+			// No longer the target, so other balls hide; the boss stays active for the explosion under its target.
+			Instance = null;
 			if (SceneManager.Instance.onBossKilled != null)
 				SceneManager.Instance.onBossKilled(roleData);
 		}

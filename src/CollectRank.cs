@@ -12,11 +12,6 @@ public class CollectRank : Singleton<CollectRank>
 		return new DateTime(time.Year, time.Month, time.Day, time.Hour, time.Minute, time.Second);
 	}
 
-	public static TimeConfig DateTimeToTimeConfig(DateTime time)
-	{
-		return new TimeConfig { Year = time.Year, Month = time.Month, Day = time.Day, Hour = time.Hour, Minute = time.Minute, Second = time.Second };
-	}
-
 	public void QueryCollectList()
 	{
 		var query = new CollectRankLadderInfo { Type = LadderType.Global, Me = NetRoutine.MyRecord() };

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Obstacle : MonoBehaviour
 {
 	[SerializeField] int Attack = 1;
-	// Set when the obstacle carries a kicked ball: hitting it then leaves it in place.
+	// Set by KickBall on the obstacle that carries it.
 	public bool NeverFlyAway;
 
 	public int GetAttack()

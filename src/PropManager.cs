@@ -17,9 +17,20 @@ public class PropManager : ScriptableObject
         return props.Find(prop => prop.PropIndex == id);
     }
 
+    // Read from where AddProp keeps that prop's type.
     public int getPropNum(int propIndex)
     {
-        return PlayerData.GetInt("Prop" + propIndex, 0);
+        switch (getPoppInfo(propIndex).PropType)
+        {
+            case Prop.Type.Jewel:
+                return JewelMgr.Instance.jewel;
+            case Prop.Type.Coin:
+                return GoldMgr.Instance.coins;
+            case Prop.Type.DoubleGold_Forever:
+                return PersisitentAttribute.Instance.HasPersistentAttr(PersistentFlags.PersistentDoubleGolds) ? 1 : 0;
+            default:
+                return PlayerData.GetInt("Prop" + propIndex, 0);
+        }
     }
 
     public void AddProp(int id, int num)

@@ -20,7 +20,7 @@ public class SceneManager
 
 	public int GetCurrentStageID()
 	{
-		return StageManager.Instance.currentStageIndex;
+		return StageConfig.Instance.stages[StageManager.Instance.currentStageIndex].ID;
 	}
 
 	public void OnStageFinish(bool success)

@@ -17,6 +17,8 @@ public class StageManager
 		currentStageIndex = prepareStageIndex;
 		if (onStageStart != null)
 			onStageStart(currentStageIndex);
+		// The Running window is up now, so its CatchingIcon gets the first rival.
+		CatchingList.Instance.ShowNext();
 	}
 
 	public bool HasPassedStage(int stageId)

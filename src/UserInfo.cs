@@ -10,6 +10,9 @@ public static class UserInfo
 		EndlessScore = PlayerData.GetInt("EndlessScore", 0);
 		TimesOfChangingName = PlayerData.GetInt("TimesOfChangingName", 0);
 		AvatarName = PlayerData.GetString("AvatarName", "");
+		// New player data gets an ID of its own, saved with it.
+		if (PlayerData.GetInt("UserID", 0) == 0)
+			PlayerData.SetInt("UserID", System.Random.Shared.Next(1, int.MaxValue));
 		UserID = PlayerData.GetInt("UserID", 0);
 	}
 }

@@ -27,12 +27,11 @@ public class ArenaTests
 		});
 		ServerSetting.Instance.port = server.Start(0);
 		Scene.Make<SceneControl>();
-		UserInfo.UserID = 7;
 		Until(() => server.Received.Length == 7 && Arena.ActiveEvent != null);
 	}
 
 	static SocketDriver Driver { get { return Singleton<SocketDriver>.instance; } }
-	static TimeConfig Time(double days) { return CollectRank.DateTimeToTimeConfig(now.AddDays(days)); }
+	static TimeConfig Time(double days) { return GameServer.DateTimeToTimeConfig(now.AddDays(days)); }
 	static void Frames(int count, float deltaTime = 0.02f) { EngineHost.RunFrames(count, deltaTime); }
 	int TimeRequests { get { return server.Received.Count(c => c == RequestServerTime_C2S); } }
 
@@ -127,9 +126,14 @@ public class ArenaTests
 	public void ArenaDlgShowsLadderAndAwards()
 	{
 		StartGame();
-		for (int i = 1; i <= 30; i++) Upload(100 + i, 1000 - 10 * i);
-		Upload(7, 895);
+		Upload(UserInfo.UserID, 895);
 		var dlg = Dialog();
+		dlg.handleOnGet();
+		Assert.NotNull(dlg.GetComponentInChildren<UIFestrivlPlayerInfo>());
+		dlg.hanleOnRule();
+		Assert.Equal(C("Rule", 20, 3, 30), Text(dlg.GetComponentInChildren<UIArenaRuleDlg>(), "rule"));
+		for (int i = 1; i <= 30; i++) Upload(100 + i, 1000 - 10 * i);
+		dlg = Dialog();
 		Assert.Equal((Ranks(1, 14), C("MyRank", 11), C("Days", 1), false), (Rows(dlg), Text(dlg, "myRank"), Countdown, Shown(button, "btnGet") || Shown(button, "btnHasGot")));
 		for (int i = 1; i <= 15; i++) Upload(200 + i, 2000 + i);
 		dlg = Dialog();
@@ -144,11 +148,6 @@ public class ArenaTests
 		dlg.handleOnGet();
 		Until(() => JewelMgr.Instance.jewel == 5);
 		Assert.Equal((100, true), (GoldMgr.Instance.coins, Shown(button, "btnHasGot")));
-		UserInfo.UserID = 215;
-		(dlg = Dialog()).handleOnGet();
-		Assert.NotNull(dlg.GetComponentInChildren<UIFestrivlPlayerInfo>());
-		dlg.hanleOnRule();
-		Assert.Equal(C("Rule", 20, 3, 30), Text(dlg.GetComponentInChildren<UIArenaRuleDlg>(), "rule"));
 		server.Stop();
 		Assert.True(Shown(Dialog(), "networkError"));
 	}
@@ -170,7 +169,8 @@ public class ArenaTests
 		icon.StartCoroutine(Arena.instance.QueryArenaLadder_Coroutine(result => { }));
 		Until(() => Arena.LadderInfo != null);
 		SceneManager.Instance.RunningScore_BeforeBuff = 450;
-		CatchingList.Instance.ShowNext();
+		StageManager.Instance.onStageStart = null;
+		StageManager.Instance.startStage();
 		Frames(1);
 		Func<object> shown = () => (Text(icon, "sourceLabel"), Text(icon, "nameLabel"), Text(icon, "scoreLabel"), asked);
 		Assert.Equal((Localization.Get("SourceArena"), "P101", "50", 1), shown());

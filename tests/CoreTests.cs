@@ -69,6 +69,7 @@ public class CoreTests
 	{
 		Scene.Reset();
 		var control = Scene.Make<SceneControl>();
+		int id = UserInfo.UserID;
 		EngineHost.RunFrames(5, 0.02f);
 		PlayerData.SetInt("EndlessScore", 77);
 		EngineHost.RunFrame(0.02f);
@@ -82,7 +83,10 @@ public class CoreTests
 		EngineHost.RunFrame(0.02f);
 		Global.Instance.GameName = SceneControl.Game.HuluwaSpare;
 		Scene.Make<SceneControl>();
-		Assert.Equal(78, UserInfo.EndlessScore);
+		Assert.Equal((78, id), (UserInfo.EndlessScore, UserInfo.UserID));
+		Scene.Reset();
+		Scene.Make<SceneControl>();
+		Assert.NotEqual(id, UserInfo.UserID);
 	}
 
 	[Fact]

@@ -9,8 +9,10 @@ public class ExampleTests
 	{
 		Scene.Reset();
 		BlendIAP.instance = new BlendIAP();
+		EngineHost.AddAsset("Huluwa/UI/UpdateTipDlg", EngineHost.NewPrefab("UpdateTipDlg"));
 		Program.Main();
 		Assert.True(Object.FindObjectOfType<CopyrightWindow>() != null);
 		Assert.Equal("-1", BlendIAP.instance.lastToast);
+		Assert.False(Scene.Get<System.Collections.IDictionary>(typeof(UIDlgMount), "dlgs").Contains(UIDlgId.UpdateTip));
 	}
 }

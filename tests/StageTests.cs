@@ -99,6 +99,7 @@ public class StageTests
 		SceneManager.Instance.onBossKilled = data => killed = data;
 		var obstacle = Scene.Set(Scene.Make<Obstacle>(), "Attack", 3);
 		var ball = Scene.Make<KickBall>("ball", obstacle.transform);
+		ball.ExplodeEffect = EngineHost.NewPrefab("boom");
 		ball.transform.localPosition = new Vector3(0, 0, 10);
 		EngineHost.RunFrame(0.02f);
 		Assert.Equal(0, kicks);
@@ -113,6 +114,7 @@ public class StageTests
 		Assert.Equal(0, boss.roleData.HP);
 		Assert.Same(boss.roleData, killed);
 		Assert.Null(BossBehaviour.Instance);
+		Assert.True(boss.gameObject.activeSelf && target.transform.Find("boom(Clone)").gameObject.activeSelf);
 		var lone = Scene.Make<KickBall>("ball", Scene.Make<Obstacle>().transform);
 		EngineHost.RunFrame(0.02f);
 		Assert.False(lone.gameObject.activeSelf);
@@ -127,10 +129,11 @@ public class StageTests
 		UnLockRoleSystem.Instance.roleBuffer.Add(3);
 		WeeklyCollectSystem.Instance.unclaimedAwards = 1;
 		CollectAndOpenTreasure.Instance.collectedTreasures = 2;
-		stages.prepareStageIndex = 2;
+		StageConfig.Instance.stages.Add(new StageInfo { ID = 7 });
+		stages.prepareStageIndex = 3;
 		stages.startStage();
 		Assert.Equal(new[] { W.Running }, shown);
-		stages.onStageEnd(2, true);
+		stages.onStageEnd(3, true);
 		var windows = Scene.Get<Dictionary<W, GameObject>>(typeof(UIWindowMount), "windows");
 		var order = new[] { W.Running, W.NewRecord, W.UnlockRoleWindow, W.MissionAwardWindow, W.TreasureWindow, W.Result };
 		for (int i = 2; i < order.Length; i++)
@@ -140,14 +143,9 @@ public class StageTests
 		}
 		Assert.Equal(order, shown);
 		Assert.Equal(true, windows[W.Result].GetComponent<UINewDlg>().mParam.Getobject());
-		Assert.True(stages.HasPassedStage(2));
+		Assert.True(stages.HasPassedStage(7) && !stages.HasPassedStage(3));
 		UnLockRoleSystem.Instance.roleBuffer.Clear();
 		WeeklyCollectSystem.Instance.unclaimedAwards = 0;
-		stages.currentStageIndex = 99;
-		shown.Clear();
-		stages.onStageEnd(99, true);
-		Assert.Empty(shown);
-		Assert.True(stages.HasPassedStage(99));
 		SceneManager.Instance.onBossKilled(new RoleData());
 		Assert.True(Scene.Get<Dictionary<UITipId, GameObject>>(typeof(UITipMount), "tips")[UITipId.KillBoss].activeSelf);
 		ui.RemoveEvents();

@@ -42,6 +42,9 @@ public class StartTests
 		SceneGen.Instance = null;
 		StageConfig.Instance = null;
 		SocketDriver.IsReadyForConnection = false;
+		new UIControlHuluwa().Init();
+		UIDlgMount.Create();
+		EngineHost.AddAsset("Huluwa/UI/UpdateTipDlg", EngineHost.NewPrefab("UpdateTipDlg"));
 		var server = new GameServer(new ArenaInfo()) { BundleVersion = "1.0.10" };
 		ServerSetting.Instance.port = server.Start(0);
 		string seen = null;
@@ -62,8 +65,9 @@ public class StartTests
 			Assert.Equal("False 1 Role_Orange 8 3 True False", seen);
 			Assert.True(SocketDriver.IsReadyForConnection);
 			Assert.True(Singleton<SocketDriver>.instance.IsConnected());
-			for (int i = 0; i < 500 && !AssetBundleManager.Instance.HasServerUpdate; i++, System.Threading.Thread.Sleep(2)) EngineHost.RunFrame(0.01f);
-			Assert.True(AssetBundleManager.Instance.HasServerUpdate);
+			var dialogs = Scene.Get<System.Collections.IDictionary>(typeof(UIDlgMount), "dlgs");
+			for (int i = 0; i < 500 && !dialogs.Contains(UIDlgId.UpdateTip); i++, System.Threading.Thread.Sleep(2)) EngineHost.RunFrame(0.01f);
+			Assert.True(((GameObject)dialogs[UIDlgId.UpdateTip]).activeSelf);
 			Assert.Null(RoleManager.Instance.GetRoleInfoByIndex(9));
 		}
 		finally

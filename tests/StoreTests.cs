@@ -10,7 +10,11 @@ using static UnityEngine.EngineHost;
 
 public class StoreTests
 {
-	class PayingIAP : BlendIAP { public override int pay(int iapIndex) => 1; }
+	class PayingIAP : BlendIAP
+	{
+		public string channels = "";
+		public override int pay(int iapIndex, string channel) { channels += channel + " "; return 1; }
+	}
 
 	public StoreTests()
 	{
@@ -102,7 +106,8 @@ public class StoreTests
 		PropManager.Instance.AddProp(4, 5);
 		magnet.handleOnBuy();
 		Assert.Equal("Owned: 5", owned.text);
-		BlendIAP.instance = new PayingIAP();
+		var paying = new PayingIAP();
+		BlendIAP.instance = paying;
 		magnet.handleOnBuy();
 		Assert.Equal("Owned: 8", owned.text);
 
@@ -110,7 +115,7 @@ public class StoreTests
 		Assert.Equal((false, false), (bought.activeSelf, showBox.activeSelf));
 		before[1].handleOnBuy();
 		store[1].handleOnClick();
-		Assert.Equal((true, true), (bought.activeSelf, showBox.activeSelf));
+		Assert.Equal((true, true, "Owned: 1"), (bought.activeSelf, showBox.activeSelf, Get<UIStoreItem.UIPropNum>(before[1], "num").num.text));
 
 		Transform gift = before[2].transform;
 		Assert.Equal(new[] { "p0", "s60", "p80" }, Enumerable.Range(0, gift.childCount).Select(gift.GetChild).Where(c => c.name.EndsWith(")")).Select(c => c.name[0] + "" + c.localPosition.x).Take(3));
@@ -122,6 +127,9 @@ public class StoreTests
 		sale.end = DateTime.Now;
 		coins.handleOnClick();
 		Assert.Equal(("5000 coins", false, false, "8 off"), (Get<UILabel>(coins, "desc").text, saleIcon.activeSelf, left.enabled, scale.text));
+		window.handOnWeChat();
+		Items(window, "weChat")[0].handleOnBuy();
+		Assert.Equal("default default WeChat ", paying.channels);
 	}
 
 	static UIJewelLessDlg Show(Action<bool> cb)

@@ -30,6 +30,11 @@ public class GameServer
 		this.arenaEvent = arenaEvent;
 	}
 
+	public static TimeConfig DateTimeToTimeConfig(DateTime time)
+	{
+		return new TimeConfig { Year = time.Year, Month = time.Month, Day = time.Day, Hour = time.Hour, Minute = time.Minute, Second = time.Second };
+	}
+
 	// The server's clock runs on from whatever it is set to.
 	public DateTime Now
 	{
@@ -90,7 +95,7 @@ public class GameServer
 		switch (code)
 		{
 			case OptCode.RequestServerTime_C2S:
-				return CollectRank.DateTimeToTimeConfig(Now);
+				return DateTimeToTimeConfig(Now);
 			case OptCode.QueryArenaEvent_C2S:
 				return arenaEvent ?? new ArenaInfo();
 			case OptCode.UploadEndlessScore_C2S:

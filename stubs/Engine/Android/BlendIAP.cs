@@ -10,7 +10,9 @@ public class BlendIAP
 	public static BlendIAP instance = new BlendIAP();
 
 	public int quickPay, payTypeAnswer = 1, weChat = 1, logoIndex, encrypt, getButton, exitType;
-	public string userInfo = "", bundleVersion = "1.0", province = "", channel = "", revivePayList = "", lastToast;
+	public string userInfo = "", bundleVersion = "1.0", province = "", channel = "", revivePayList = "";
+	// Host-side: the last toast shown, for the example and the tests.
+	public string lastToast;
 
 	public static BlendIAP Instance() { return instance; }
 
@@ -48,9 +50,9 @@ public class BlendIAP
 
 	public int getExitType() { return exitType; }
 
-	public virtual int pay(int iapIndex)
+	public virtual int pay(int iapIndex, string channel)
 	{
-		Console.WriteLine("BlendIAP: pay " + iapIndex + " not paid");
+		Console.WriteLine("BlendIAP: pay " + iapIndex + " by " + channel + ": not paid");
 		return 0;
 	}
 }

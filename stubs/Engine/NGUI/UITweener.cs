@@ -7,7 +7,7 @@ public abstract class UITweener : MonoBehaviour
 {
 	public float delay;
 	public float duration = 1f;
-	public List<EventDelegate> onFinished = new List<EventDelegate>();
+	List<EventDelegate> onFinished = new List<EventDelegate>();
 	float elapsed;
 
 	public void ResetToBeginning()

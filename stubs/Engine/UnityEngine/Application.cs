@@ -7,6 +7,7 @@ namespace UnityEngine;
 public static class Application
 {
 	public static string persistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "persistent");
+	// Host-side (not Unity's): the level last loaded, for the example and the tests.
 	public static string loadedLevelName { get; private set; }
 
 	public static void LoadLevel(string name)

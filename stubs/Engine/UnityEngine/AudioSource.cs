@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: an audio source (no sound device here: a one-shot is announced on the console).
+// Stand-in for the Unity engine: an audio source (no sound device here: what it plays is announced on the console).
 namespace UnityEngine;
 
 public class AudioSource : Behaviour
@@ -6,11 +6,9 @@ public class AudioSource : Behaviour
 	public AudioClip clip;
 	public bool loop;
 
-	public bool isPlaying { get; private set; }
+	public void Play() { Debug.Log("Music " + clip.name); }
 
-	public void Play() { isPlaying = clip != null; }
-
-	public void Stop() { isPlaying = false; }
+	public void Stop() { }
 
 	public void PlayOneShot(AudioClip clip) { Debug.Log("Sound " + clip.name); }
 }

@@ -8,5 +8,5 @@ public struct Color
 	public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
 	public static Color black { get { return new Color(0, 0, 0); } }
-	public static Color white { get { return new Color(1, 1, 1); } }
+	internal static Color white { get { return new Color(1, 1, 1); } }
 }

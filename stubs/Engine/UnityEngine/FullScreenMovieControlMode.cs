@@ -1,4 +1,4 @@
 // Stand-in for the Unity engine: movie controls.
 namespace UnityEngine;
 
-public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+public enum FullScreenMovieControlMode { Hidden }

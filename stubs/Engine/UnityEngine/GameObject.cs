@@ -21,7 +21,7 @@ public sealed class GameObject : Object
 	public Transform transform { get; }
 	public GameObject gameObject { get { return this; } }
 	public bool activeSelf { get; internal set; } = true;
-	public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+	internal bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 	internal bool live { get { return !destroyed && (transform.parent == null ? !isAsset : transform.parent.gameObject.live); } }
 
 	public void SetActive(bool value)

@@ -15,6 +15,7 @@ public class Object
 
 	public static void Destroy(Object obj) { EngineHost.Destroy(obj); }
 
+	// Host-side: the project does not call it; the example and the tests do.
 	public static T FindObjectOfType<T>() where T : Object
 	{
 		return EngineHost.objects.Where(go => go.live && go.activeInHierarchy).SelectMany(go => go.components).OfType<T>().FirstOrDefault();

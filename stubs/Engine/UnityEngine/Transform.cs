@@ -20,7 +20,7 @@ public class Transform : Component
 		set { localPosition = value - (parentTransform != null ? parentTransform.position : Vector3.zero); }
 	}
 
-	public void SetParent(Transform newParent)
+	internal void SetParent(Transform newParent)
 	{
 		Vector3 world = position;
 		parentTransform?.children.Remove(this);
