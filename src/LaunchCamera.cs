@@ -51,8 +51,9 @@ public class LaunchCamera : MonoBehaviour {
             default:
                 break;
         }
-		// Only Huluwa games set a path; others load with an empty path.
-		GameObject.Instantiate(Resources.Load(path) as GameObject);
+		// Only Huluwa games set a path; the others have no start scene to spawn.
+		if (path != string.Empty)
+			GameObject.Instantiate(Resources.Load(path) as GameObject);
     }
 
     void OnDestroy()

@@ -20,7 +20,10 @@ public class RoleSoundTrigger : MonoBehaviour
 	static Action og;
 
 	void Awake(){
-		++counter.count;
+		// The first live trigger mutes role voices, also when the counter outlived the last one.
+		if (++counter.count == 1) {
+			SoundMgr.Instance.SetPlayRoleSoundEnable(false);
+		}
 	}
 	void OnDestroy(){
 		--counter.count;

@@ -176,8 +176,7 @@ public class UIControlHuluwa : IUIControl
     }
 
     /// <summary>
-    /// The registrar list is not cleared here, so a later RegistEvents adds new registrars beside
-    /// the old ones.
+    /// The registrars are removed and dropped, so a later RegistEvents starts with three new ones.
     /// </summary>
     public void RemoveEvents()
     {
@@ -189,6 +188,7 @@ public class UIControlHuluwa : IUIControl
         {
             uiRegistList[i].Remove();
         }
+        uiRegistList.Clear();
     }
 
     public bool CheckUIName(UIWindowId s, out string name)

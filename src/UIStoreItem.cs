@@ -110,6 +110,7 @@ public class UIStoreItem : UIDisplayBase, UIStoreItemHeigh
         public int widgetWidth = 60;
         public int splitWidth = 20;
         private int offset;
+        private System.Collections.Generic.List<GameObject> copies = new System.Collections.Generic.List<GameObject>();
         
         public void Refresh(int giftIndex)
         {
@@ -131,10 +132,16 @@ public class UIStoreItem : UIDisplayBase, UIStoreItemHeigh
         }
         /// <summary>
         /// Lays out the gift contents left to right with a split widget between each pair; an empty
-        /// list is rejected by Refresh before this point.
+        /// list is rejected by Refresh before this point. The copies of an earlier refresh are removed
+        /// first.
         /// </summary>
         void CreatePrefabs(BaseItem[] list)
         {
+            foreach(GameObject copy in copies)
+            {
+                GameObject.Destroy(copy);
+            }
+            copies.Clear();
             offset = 0;
             CreatePrefab(list[0]);
             for(int i = 1;i < list.Length;i++)
@@ -152,6 +159,7 @@ public class UIStoreItem : UIDisplayBase, UIStoreItemHeigh
                 return;
             }
             UIDisplayProp_Num prop = CommonFunctions.CreateGO(prefab);
+            copies.Add(prop.gameObject);
             CommonFunctions.ResetTransform(prop.transform, prefab.transform.parent);
             // Each copy is placed at the template's position plus the running offset, so with
             // widgetWidth 60 and splitWidth 20 the item, split and second item sit at +0, +60 and +80.
@@ -163,6 +171,7 @@ public class UIStoreItem : UIDisplayBase, UIStoreItemHeigh
         void CreateSplit()
         {
             UIWidget widget = CommonFunctions.CreateGO(split);
+            copies.Add(widget.gameObject);
             CommonFunctions.ResetTransform(widget.transform, split.transform.parent);
             widget.transform.localPosition += prefab.transform.localPosition + Vector3.right * offset;
             widget.gameObject.SetActive(true);

@@ -98,11 +98,13 @@ public class ArenaTests
 	public void ArenaButtonShowsWhileEventActive()
 	{
 		StartGame();
-		GameObject arena = Scene.Make<ArenaButton>().gameObject;
+		GameObject shown = Scene.Make<UIButton>("btn", Scene.Make<ArenaButton>().transform).gameObject;
 		Frames(1);
-		Assert.True(arena.activeSelf);
+		Assert.True(shown.activeSelf);
 		Clock(10, Arena.State.AlreadyEnded);
-		Assert.False(arena.activeSelf);
+		Assert.False(shown.activeSelf);
+		Clock(3.5, Arena.State.Awarding);
+		Assert.True(shown.activeSelf);
 	}
 
 	ArenaDlg Dialog()
@@ -145,6 +147,10 @@ public class ArenaTests
 		Clock(3.5, Arena.State.Awarding);
 		dlg = Dialog();
 		Assert.Equal((C("AwardTip_Day", 5), true), (Countdown, Shown(button, "btnGet")));
+		server.Now = now.AddDays(10);
+		dlg.handleOnGet();
+		Until(() => Shown(button, "btnGet"));
+		server.Now = now.AddDays(3.5);
 		dlg.handleOnGet();
 		Until(() => JewelMgr.Instance.jewel == 5);
 		Assert.Equal((100, true), (GoldMgr.Instance.coins, Shown(button, "btnHasGot")));

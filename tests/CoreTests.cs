@@ -44,6 +44,8 @@ public class CoreTests
 		Object.Destroy(second.gameObject);
 		EngineHost.RunFrame(0.02f);
 		Assert.True(SoundMgr.Instance.playRoleSound);
+		Scene.Make<RoleSoundTrigger>();
+		Assert.False(SoundMgr.Instance.playRoleSound);
 		PurgeMgr.PrePurge();
 		Scene.Make<RoleSoundTrigger>();
 		Assert.False(SoundMgr.Instance.playRoleSound);

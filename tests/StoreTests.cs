@@ -118,7 +118,9 @@ public class StoreTests
 		Assert.Equal((true, true, "Owned: 1"), (bought.activeSelf, showBox.activeSelf, Get<UIStoreItem.UIPropNum>(before[1], "num").num.text));
 
 		Transform gift = before[2].transform;
-		Assert.Equal(new[] { "p0", "s60", "p80" }, Enumerable.Range(0, gift.childCount).Select(gift.GetChild).Where(c => c.name.EndsWith(")")).Select(c => c.name[0] + "" + c.localPosition.x).Take(3));
+		before[2].handleOnClick();
+		RunFrame(0);
+		Assert.Equal(new[] { "p0", "s60", "p80" }, Enumerable.Range(0, gift.childCount).Select(gift.GetChild).Where(c => c.name.EndsWith(")")).Select(c => c.name[0] + "" + c.localPosition.x));
 
 		GameObject saleIcon = Get<GameObject>(coins, "onSaleIcon");
 		UILabel left = Get<UILabel>(coins, "leftTime"), scale = Get<UILabel>(coins, "OnScale");

@@ -127,6 +127,11 @@ public class ArenaDlg : MonoBehaviour
             }
             AwardInfo.ShowAwardList(awardList);
         }
+        else
+        {
+            // A failed claim turns the button back to claimable, so the player can try again.
+            awardBtn.SetState(1);
+        }
     }
 
     void cb_NetworkError()
