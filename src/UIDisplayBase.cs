@@ -3,16 +3,16 @@ using UnityEngine;
 public class UIDisplayBase : MonoBehaviour
 {
 	// Set once the display has been shown for the first time.
-	protected bool sx;
+	protected bool hasShown;
 
 	void OnEnable()
 	{
-		if (!sx)
+		if (!hasShown)
 		{
 			Init();
 		}
 		OnShow();
-		sx = true;
+		hasShown = true;
 	}
 
 	protected virtual void Init() { }

@@ -227,9 +227,9 @@ public class UIStoreItem : UIDisplayBase, UIStoreItemHeigh
         mPurchase = purchase;
         mRePos = rPos;
         mOnSale = isOnSale;
-        // Refreshes at once only when sx is set; otherwise Init or OnShow refresh once the item is
-        // displayed.
-        if (sx)
+        // Refreshes at once only when hasShown is set; otherwise Init or OnShow refresh once the item
+        // is displayed.
+        if (hasShown)
         {
             Refresh();
         }
