@@ -5,7 +5,7 @@ public static class LoadingUIMgr
 {
 	static GameObject loading;
 
-	public static void Craete()
+	public static void Create()
 	{
 		loading = UIControl.LoadUI("Loading", null);
 	}

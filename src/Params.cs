@@ -2,7 +2,7 @@ public class Params
 {
 	object value;
 
-	public object Getobject()
+	public object GetObject()
 	{
 		return value;
 	}

@@ -12,7 +12,7 @@ public class PropManager : ScriptableObject
         Instance = this;
     }
 
-    public PropInfo getPoppInfo(int id)
+    public PropInfo getPropInfo(int id)
     {
         return props.Find(prop => prop.PropIndex == id);
     }
@@ -20,7 +20,7 @@ public class PropManager : ScriptableObject
     // Read from where AddProp keeps that prop's type.
     public int getPropNum(int propIndex)
     {
-        switch (getPoppInfo(propIndex).PropType)
+        switch (getPropInfo(propIndex).PropType)
         {
             case Prop.Type.Jewel:
                 return JewelMgr.Instance.jewel;
@@ -35,7 +35,7 @@ public class PropManager : ScriptableObject
 
     public void AddProp(int id, int num)
     {
-        switch (getPoppInfo(id).PropType)
+        switch (getPropInfo(id).PropType)
         {
             case Prop.Type.Jewel:
                 JewelMgr.Instance.AddJewel(num);

@@ -13,7 +13,7 @@ public class RoleManager : ScriptableObject
 		Instance = this;
 	}
 
-	public void GeneratorAvatarList()
+	public void GenerateAvatarList()
 	{
 		avatars.Clear();
 		foreach (RoleInfo role in roles)

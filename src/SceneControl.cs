@@ -30,7 +30,7 @@ public class SceneControl : MonoBehaviour {
 
     public static class GameNameTool
     {
-        static Dictionary<Game, string> editorCofig = new Dictionary<Game, string>
+        static Dictionary<Game, string> editorConfig = new Dictionary<Game, string>
         {
             { Game.Dota, "Dota" },
             { Game.Doraemon, "Doraemon" },
@@ -49,7 +49,7 @@ public class SceneControl : MonoBehaviour {
         public static string GetEditorConfigName(Game game)
         {
             // Throws for Game.Size, which has no entry.
-            return editorCofig[game];
+            return editorConfig[game];
         }
 
         public static string GetCommonName(Game game)
@@ -82,7 +82,7 @@ public class SceneControl : MonoBehaviour {
 
 		yield return StartCoroutine(Global.Instance.setupMgr.StartLoadingConfigList_Coroutine());
 
-        RoleManager.Instance.GeneratorAvatarList();
+        RoleManager.Instance.GenerateAvatarList();
         yield return null;
 
         SceneGen.Instance.config.Deserialize();

@@ -7,7 +7,7 @@ public abstract class SubUIInteract : MonoBehaviour
 
 	public abstract void Init();
 
-	public abstract void Pruge();
+	public abstract void Purge();
 
 	void Awake()
 	{
@@ -16,7 +16,7 @@ public abstract class SubUIInteract : MonoBehaviour
 
 	void OnDestroy()
 	{
-		Pruge();
+		Purge();
 	}
 
 	public T CreateSubUI<T>() where T : Component

@@ -124,7 +124,7 @@ public class UIControlHuluwa : IUIControl
 
     };
 
-    private int cancleCount;
+    private int cancelCount;
 
     private List<ISubUIRegist> uiRegistList = new List<ISubUIRegist>();
     private UIWindowNodeOnStageEnd stageEndWinNode = new UIWindowNodeOnStageEnd();
@@ -223,7 +223,7 @@ public class UIControlHuluwa : IUIControl
         UITipMount.CreateTips();
         yield return null;
 
-        LoadingUIMgr.Craete();
+        LoadingUIMgr.Create();
         yield return null;
         UIWindowMount.Create();
         yield return null;
@@ -268,7 +268,7 @@ public class UIControlHuluwa : IUIControl
     {
         UIWindowMount.ChangeWindow(UIWindowId.Running, null);
         // Reset at every stage start, so the count applies to one run only.
-        cancleCount = 0;
+        cancelCount = 0;
     }
 
     private void cb_stageEnd(int stageIndex, bool success)

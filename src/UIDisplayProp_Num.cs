@@ -7,7 +7,7 @@ public class UIDisplayProp_Num : MonoBehaviour
 
     public void SetParam(int id, int num)
     {
-        icon.spriteName = PropManager.Instance.getPoppInfo(id).PropIconName;
+        icon.spriteName = PropManager.Instance.getPropInfo(id).PropIconName;
         this.num.text = "x" + num;
     }
 }

@@ -54,7 +54,7 @@ public class UIJewelLessDlg : UIDisplayBase
 			}
 			// The parameter must be a Tuple of the gems needed and a callback; otherwise the
 			// labels stay unfilled.
-			Tuple<int, System.Action<bool>> itemNum = newDlg.mParam.Getobject() as Tuple<int, System.Action<bool>>;
+			Tuple<int, System.Action<bool>> itemNum = newDlg.mParam.GetObject() as Tuple<int, System.Action<bool>>;
 			if(itemNum == null) {
 				return;
 			}

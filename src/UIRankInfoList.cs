@@ -67,5 +67,5 @@ public class UIRankInfoList : SubUIInteract
     }
 
     public override void Init() {}
-    public override void Pruge() {}
+    public override void Purge() {}
 }

@@ -321,7 +321,7 @@ public class UIStoreItem : UIDisplayBase, UIStoreItemHeigh
         }
         RefreshOnScale(purchase);
         price.setPrice(purchase.price);
-        RefreshHasByyBtn(purchase);
+        RefreshHasBuyBtn(purchase);
         name.text = purchase.Name;
         icon.spriteName = GetIconName(purchase);
         onSaleIcon.SetActive(mOnSale);
@@ -371,7 +371,7 @@ public class UIStoreItem : UIDisplayBase, UIStoreItemHeigh
         }
     }
 
-    void RefreshHasByyBtn(PurchaseData purchase)
+    void RefreshHasBuyBtn(PurchaseData purchase)
     {
         // A null price marks an item that can no longer be bought, so the already-bought button is
         // shown instead.
@@ -382,7 +382,7 @@ public class UIStoreItem : UIDisplayBase, UIStoreItemHeigh
         {
             return;
         }
-        PropInfo prop = PropManager.Instance.getPoppInfo(item.id);
+        PropInfo prop = PropManager.Instance.getPropInfo(item.id);
         // The permanent double gold prop is owned once only, so ownership comes from the
         // persistent flag rather than from the price.
         if(prop.PropType == Prop.Type.DoubleGold_Forever)
@@ -425,7 +425,7 @@ public class UIStoreItem : UIDisplayBase, UIStoreItemHeigh
             Debugger.LogError("error Item Type : " + type);
             return null;
         }
-        PropInfo prop = PropManager.Instance.getPoppInfo(item.id);
+        PropInfo prop = PropManager.Instance.getPropInfo(item.id);
         return prop;
     }
 

@@ -142,7 +142,7 @@ public class StageTests
 			windows[order[i - 1]].SetActive(false);
 		}
 		Assert.Equal(order, shown);
-		Assert.Equal(true, windows[W.Result].GetComponent<UINewDlg>().mParam.Getobject());
+		Assert.Equal(true, windows[W.Result].GetComponent<UINewDlg>().mParam.GetObject());
 		Assert.True(stages.HasPassedStage(7) && !stages.HasPassedStage(3));
 		UnLockRoleSystem.Instance.roleBuffer.Clear();
 		WeeklyCollectSystem.Instance.unclaimedAwards = 0;

@@ -117,7 +117,7 @@ public class UITests
 	{
 		Scene.Reset();
 		Scene.LoadConfig();
-		RoleManager.Instance.GeneratorAvatarList();
+		RoleManager.Instance.GenerateAvatarList();
 		var list = Scene.Make<UIRankInfoList>();
 		Scene.Set(Scene.Set(list, "startHeigh", 200), "heigh", 50);
 		var info = Scene.Make<SubUIRankInfo>("row", list.transform);

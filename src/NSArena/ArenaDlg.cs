@@ -167,7 +167,7 @@ public class ArenaDlg : MonoBehaviour
 
         itemList = new List<UIFestivalItem>();
         List<LadderRowInfo> realList;
-        splitIndex = Combin(rank.LeadingRanks, rank.LowerRanks, out realList);
+        splitIndex = Combine(rank.LeadingRanks, rank.LowerRanks, out realList);
         int myIndex = CreateItemsByList(realList, itemList, splitIndex);
         Repos(myIndex);
     }
@@ -234,7 +234,7 @@ public class ArenaDlg : MonoBehaviour
     /// Returns where to insert a split row; 0 means none. For example, leading ranks 1–10 and lower
     /// ranks 25–27 give 10, and lower ranks 8–14 keep only 11–14 and give 0.
     /// </summary>
-    int Combin(List<LadderRowInfo> l, List<LadderRowInfo> r, out List<LadderRowInfo> comb)
+    int Combine(List<LadderRowInfo> l, List<LadderRowInfo> r, out List<LadderRowInfo> comb)
     {
         if (l == null || l.Count == 0) { comb = r; return 0; }
         if (r == null || r.Count == 0) { comb = l; return 0; }
