@@ -15,7 +15,7 @@ public class EffectAndTrans
         // No prefab assigned means nothing is spawned.
         if (!EffectObj)
             return;
-        GameObject objStageEff = Object.Instantiate(EffectObj) as GameObject;
+        GameObject objStageEff = Object.Instantiate(EffectObj);
         objStageEff.transform.parent = EffectTransform;
         // Reset after parenting so the effect sits exactly at EffectTransform's origin.
         objStageEff.transform.localPosition = Vector3.zero;

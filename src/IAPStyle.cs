@@ -142,9 +142,6 @@ public static class IAPStyle
 	
 	public static int[] getRevivePayList()
 	{
-		// This array is never returned; the fallback actually used is the string below.
-		int[] defaultList = {110,111};
-		
 		              using (AndroidJavaClass javaClass = new AndroidJavaClass("com.plugin.blendiap.BlendIAP"))
     		   {
 		            using (AndroidJavaObject returnClass = javaClass.CallStatic<AndroidJavaObject>("Instance"))

@@ -66,7 +66,7 @@ public class KickBall : MonoBehaviour
 		this.state = State.Attacking;
 		if (this.TriggerEffect)
 		{
-			GameObject effect = Object.Instantiate (this.TriggerEffect) as GameObject;
+			GameObject effect = Object.Instantiate (this.TriggerEffect);
 			effect.transform.parent = this.transform;
 			effect.transform.localPosition = Vector3.zero;
 		}
@@ -117,7 +117,7 @@ public class KickBall : MonoBehaviour
 
 				if (this.ExplodeEffect)
 				{
-					GameObject effect = Object.Instantiate (this.ExplodeEffect) as GameObject;
+					GameObject effect = Object.Instantiate (this.ExplodeEffect);
 					effect.transform.parent = trans;
 					effect.transform.localPosition = Vector3.zero;
 				}
